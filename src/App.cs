@@ -18,7 +18,7 @@ namespace Shell.NET.RunScript
 		private static void Main(string[] args)
 		{
 			CmdLineApp app = new App();
-			System.Environment.Exit((int)app.Enter(args));
+			System.Environment.Exit(app.Enter(args));
 		}
 
 		protected App()
